@@ -164,7 +164,7 @@ namespace WpfKeyboardTester
 
 
             CheckCharacters(key);
-            TestText2.Text = text;
+            KeyNameTextBlock.Text = text;
             // The prefix increment makes the first press show "clicks= 1".
             CountTextBlock.Text = "clicks= " + ++count;
         }
