@@ -176,13 +176,13 @@ namespace WpfKeyboardTester
         {
 
             SolidColorBrush green = FindResource("green") as SolidColorBrush;
-            SolidColorBrush onColor = Brushes.DarkGray;
+            SolidColorBrush offColor = Brushes.DarkGray;
             if (Keyboard.IsKeyToggled(Key.NumLock)) LED_Num.Background = green;
-            else if (Keyboard.IsKeyToggled(Key.NumLock) == false) LED_Num.Background = onColor;
+            else if (Keyboard.IsKeyToggled(Key.NumLock) == false) LED_Num.Background = offColor;
             if (Keyboard.IsKeyToggled(Key.CapsLock)) LED_Caps.Background = green;
-            else if (Keyboard.IsKeyToggled(Key.CapsLock) == false) LED_Caps.Background = onColor;
+            else if (Keyboard.IsKeyToggled(Key.CapsLock) == false) LED_Caps.Background = offColor;
             if (Keyboard.IsKeyToggled(Key.Scroll)) LED_Scroll.Background = green;
-            else if (Keyboard.IsKeyToggled(Key.Scroll) == false) LED_Scroll.Background = onColor;
+            else if (Keyboard.IsKeyToggled(Key.Scroll) == false) LED_Scroll.Background = offColor;
         }
         /// <summary>
         /// Paints every button bound to the key yellow. Highlights are never cleared, so the layout
@@ -197,9 +197,9 @@ namespace WpfKeyboardTester
             SolidColorBrush yellow = TryFindResource("yellow") as SolidColorBrush;
             if (list.Where(x => x.key == key).Count() > 0)
             {
-                foreach (var items in list.Where(x => x.key == key))
+                foreach (var item in list.Where(x => x.key == key))
                 {
-                    items.button.Background = yellow;
+                    item.button.Background = yellow;
                 }
             }
 
