@@ -140,7 +140,6 @@ namespace WpfKeyboardTester
         {
 
 
-            string text = null;
             var key = e.Key;
             // With Alt held, or for F10, WPF reports Key.System and puts the real key in
             // SystemKey. Without this step Alt and F10 would never match a button.
@@ -156,7 +155,6 @@ namespace WpfKeyboardTester
             {
                 key = e.DeadCharProcessedKey;
             }
-            text = string.Empty + key.ToString();
 
             // Lock states are re-read on every key-down, so the indicators follow Num, Caps and
             // Scroll whichever key was pressed.
@@ -164,7 +162,7 @@ namespace WpfKeyboardTester
 
 
             CheckCharacters(key);
-            KeyNameTextBlock.Text = text;
+            KeyNameTextBlock.Text = key.ToString();
             // The prefix increment makes the first press show "clicks= 1".
             CountTextBlock.Text = "clicks= " + ++count;
         }
