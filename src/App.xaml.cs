@@ -7,7 +7,7 @@ namespace WpfKeyboardTester
     /// <summary>
     /// Interaction logic for App.xaml
     /// </summary>
-    public partial class App : System.Windows.Application
+    public partial class App : Application
     {
     }
 }

@@ -211,29 +211,29 @@ namespace WpfKeyboardTester
 
         }
 
-        private void ExitButton_Click(System.Object sender, RoutedEventArgs e)
+        private void ExitButton_Click(object sender, RoutedEventArgs e)
         {
-            System.Windows.Application.Current.Shutdown();
+            Application.Current.Shutdown();
         }
 
-        private void MaximizeButton_Click(System.Object sender, RoutedEventArgs e)
+        private void MaximizeButton_Click(object sender, RoutedEventArgs e)
         {
             // Toggles between maximized and normal, since the window has no system caption
             // buttons.
-            if (this.WindowState != System.Windows.WindowState.Maximized) this.WindowState = System.Windows.WindowState.Maximized;
-            else this.WindowState = System.Windows.WindowState.Normal;
+            if (this.WindowState != WindowState.Maximized) this.WindowState = WindowState.Maximized;
+            else this.WindowState = WindowState.Normal;
 
         }
 
-        private void MinimizeButton_Click(System.Object sender, RoutedEventArgs e)
+        private void MinimizeButton_Click(object sender, RoutedEventArgs e)
         {
-            if (this.WindowState != System.Windows.WindowState.Minimized) this.WindowState = System.Windows.WindowState.Minimized;
+            if (this.WindowState != WindowState.Minimized) this.WindowState = WindowState.Minimized;
 
         }
 
-        private void HelpButton_Click(System.Object sender, RoutedEventArgs e)
+        private void HelpButton_Click(object sender, RoutedEventArgs e)
         {
-            System.Windows.MessageBox.Show("by: Jordan Ellery\n2022/9/12 ©");
+            MessageBox.Show("by: Jordan Ellery\n2022/9/12 ©");
         }
     }
 }
